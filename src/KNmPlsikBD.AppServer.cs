@@ -30,25 +30,17 @@ namespace KNmPlsikBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException)
+            catch (System.ServiceModel.CommunicationException e)
             {
-                // Retries once after reconnecting; a delta already applied before the failure may
-                // be applied again.
+                // Reconnects but does not send the delta again: the server may already have
+                // applied it.
                 InicializaServer();
-                object datos = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (datos == null)
-                    return System.DBNull.Value;
-                else
-                    return datos;
+                throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + Message);
             }
-            catch (System.TimeoutException)
+            catch (System.TimeoutException e)
             {
                 InicializaServer();
-                object datos = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (datos == null)
-                    return System.DBNull.Value;
-                else
-                    return datos;
+                throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + Message);
             }
             catch (Exception e)
             {

@@ -16,8 +16,8 @@ namespace KNmPlsikBD
             {
                 object[] pmData = (object[])pDataIN;
                 object[] pmData1;
-                // On connection loss or timeout the session is rebuilt and the statement sent once
-                // more, so an update that reached the server may run twice.
+                // On connection loss or timeout the session is rebuilt but the statement is not
+                // sent again, since an update may already have run on the server.
                 int ls_retorno = this.com.EjecutarSQL(pmData, out pmData1, out pStError);
                 pDataOUT = pmData1;
                 return ls_retorno;
@@ -26,25 +26,15 @@ namespace KNmPlsikBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException)
+            catch (System.ServiceModel.CommunicationException e)
             {
-                // If the retry fails again, that exception escapes the catch block unwrapped, not
-                // as the COMException of the other paths.
                 InicializaServer();
-                object[] pmData = (object[])pDataIN;
-                object[] pmData1;
-                int ls_retorno = this.com.EjecutarSQL(pmData, out pmData1, out pStError);
-                pDataOUT = pmData1;
-                return ls_retorno;
+                throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + Message);
             }
-            catch (System.TimeoutException)
+            catch (System.TimeoutException e)
             {
                 InicializaServer();
-                object[] pmData2 = (object[])pDataIN;
-                object[] pmData3;
-                int ls_retorno1 = this.com.EjecutarSQL(pmData2, out pmData3, out pStError);
-                pDataOUT = pmData3;
-                return ls_retorno1;
+                throw new System.Runtime.InteropServices.COMException(e.GetType().FullName + "  " + Message);
             }
             catch (System.Exception e)
             {

@@ -38,13 +38,15 @@ namespace KNmPlsikBD
 		}
 
 		/// <summary>
-		/// Replaces the channel without closing the previous one; the two values are kept so
+		/// Replaces the channel, aborting the previous one; the two values are kept so
 		/// InicializaServer can rebuild the same connection later.
 		/// </summary>
 		public void Set_Appserver(string valueA, string valueB)
 		{
             g_valueA = valueA;
             g_valueB = valueB;
+            if (com != null)
+                ((System.ServiceModel.IClientChannel)com).Abort();
             com= new KactusDiscovery.ServiceWrapper<ServiceReference.IBridgeService>(valueA, valueB).Channel;
         }
 

@@ -228,16 +228,66 @@ namespace KNmPlsikBD.Tests
         {
             Login();
             RestartServer();
+            int recsOut;
+            object param = 5, owner = null;
+            Assert.Equal(new object[] { "PROV", "", new object[] { 5 } }, plsik.AS_GetRecords("PROV", -1, out recsOut, 0, "", ref param, ref owner));
+        }
+
+        /// <summary>
+        /// Lets the server run each call to one operation, then drops the connection instead of
+        /// sending the first reply, as when a reply is lost after the server applied the change.
+        /// Mono hands the inspector neither the channel nor the correlation state, hence the field.
+        /// </summary>
+        private class ReplyLost : System.ServiceModel.Dispatcher.IDispatchMessageInspector
+        {
+            private readonly string action;
+            private IContextChannel lost;
+            public int Received;
+
+            public ReplyLost(string operation)
+            {
+                action = "http://kactus/IKNmPlsikWCF/" + operation;
+            }
+
+            public object AfterReceiveRequest(ref System.ServiceModel.Channels.Message request, IClientChannel channel, InstanceContext instanceContext)
+            {
+                if (request.Headers.Action == action && ++Received == 1)
+                    lost = OperationContext.Current.Channel;
+                return null;
+            }
+
+            public void BeforeSendReply(ref System.ServiceModel.Channels.Message reply, object correlationState)
+            {
+                if (lost != null)
+                    lost.Abort();
+                lost = null;
+            }
+        }
+
+        private ReplyLost LoseFirstReply(string operation)
+        {
+            ReplyLost inspector = new ReplyLost(operation);
+            foreach (System.ServiceModel.Dispatcher.ChannelDispatcher dispatcher in host.ChannelDispatchers)
+                dispatcher.Endpoints[0].DispatchRuntime.MessageInspectors.Add(inspector);
+            return inspector;
+        }
+
+        [Fact]
+        public void LostReply_UpdatesAreNotSentAgainButSessionIsRebuilt()
+        {
+            Login();
+            ReplyLost updates = LoseFirstReply("AS_ApplyUpdates");
             int errorCount;
             object owner = null;
+            Assert.EndsWith("ingrese nuevamente", Assert.Throws<COMException>(() => plsik.AS_ApplyUpdates("PROV", "d", 0, out errorCount, ref owner)).Message);
+            Assert.Equal(1, updates.Received);
             Assert.Equal(DBNull.Value, plsik.AS_ApplyUpdates("PROV", "d", 0, out errorCount, ref owner));
-            RestartServer();
-            object param = 5;
-            Assert.Equal(new object[] { "PROV", "", new object[] { 5 } }, plsik.AS_GetRecords("PROV", -1, out errorCount, 0, "", ref param, ref owner));
-            RestartServer();
+            ReplyLost sql = LoseFirstReply("EjecutarSQL");
             object dataOut;
             string error;
-            Assert.Equal(0, plsik.EjecutarSQL(new object[] { "SELECT 1" }, out dataOut, out error));
+            Assert.EndsWith("ingrese nuevamente", Assert.Throws<COMException>(() => plsik.EjecutarSQL(new object[] { "UPDATE t" }, out dataOut, out error)).Message);
+            Assert.Equal(1, sql.Received);
+            Assert.Equal(0, plsik.EjecutarSQL(new object[] { "UPDATE t" }, out dataOut, out error));
         }
 
         [Fact]
