@@ -19,8 +19,8 @@ namespace KNmPlsikBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_host;
+        private string g_port;
 
         /// <summary>
         /// Reconnects with the last saved endpoint values and replays the last login payload;
@@ -28,7 +28,7 @@ namespace KNmPlsikBD
         /// </summary>
         private void InicializaServer()
 		{
-			Set_Appserver(g_valueA, g_valueB);
+			Set_Appserver(g_host, g_port);
 			// A login result of 1 is treated as failure here and surfaced to the COM caller with
 			// the server's error text.
 			if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
@@ -41,13 +41,13 @@ namespace KNmPlsikBD
 		/// Replaces the channel, aborting the previous one; the two values are kept so
 		/// InicializaServer can rebuild the same connection later.
 		/// </summary>
-		public void Set_Appserver(string valueA, string valueB)
+		public void Set_Appserver(string host, string port)
 		{
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_host = host;
+            g_port = port;
             if (com != null)
                 ((System.ServiceModel.IClientChannel)com).Abort();
-            com= new KactusDiscovery.ServiceWrapper<ServiceReference.IBridgeService>(valueA, valueB).Channel;
+            com= new KactusDiscovery.ServiceWrapper<ServiceReference.IBridgeService>(host, port).Channel;
         }
 
 
@@ -90,7 +90,7 @@ namespace KNmPlsikBD
         /// COM callers must invoke this before any other member, since every call goes through the
         /// channel it creates.
         /// </summary>
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string host, string port);
         #endregion Server
         #region Login
 
