@@ -68,22 +68,22 @@ namespace KNmPlsikBD
             if (Params is System.DBNull)
 				Params = "";
 
-            object[] lo_string;
+            object[] lo_arreglo;
             // A lone value, including the empty string set above, is wrapped as a one-element
             // array; for example a single integer 5 becomes [5].
             if ((Params is object[]) && !(Params is System.DBNull))
             {
-                lo_string = (object[])Params;
+                lo_arreglo = (object[])Params;
             }
             else
             {
-                lo_string = new object[1];
-                lo_string[0] = Params;
+                lo_arreglo = new object[1];
+                lo_arreglo[0] = Params;
             }
 
             try
             {
-                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_string, ref OwnerData);
+                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_arreglo, ref OwnerData);
                 // Params is cleared after every successful call, so the caller never receives
                 // returned parameter values.
                 Params = "";
@@ -96,14 +96,14 @@ namespace KNmPlsikBD
             catch (System.ServiceModel.CommunicationException)
             {
                 InicializaServer();
-                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_string, ref OwnerData);
+                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_arreglo, ref OwnerData);
                 Params = "";
                 return datos;
             }
             catch (System.TimeoutException)
             {
                 InicializaServer();
-                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_string, ref OwnerData);
+                object datos = this.com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref lo_arreglo, ref OwnerData);
                 Params = "";
                 return datos;
             }
@@ -115,21 +115,21 @@ namespace KNmPlsikBD
         }
         public object AS_DataRequest(string ProviderName, object Data)
         {
-            object[] lo_string;
+            object[] lo_arreglo;
             // DBNull becomes [""]; any other non-array value fails the cast outside the try and
             // escapes as a raw InvalidCastException.
             if (!(Data is System.DBNull))
             {
-                lo_string = (object[])Data;
+                lo_arreglo = (object[])Data;
             }
             else
             {
-                lo_string = new object[1];
-                lo_string[0] = "";
+                lo_arreglo = new object[1];
+                lo_arreglo[0] = "";
             }
             try
             {
-                return this.com.AS_DataRequest(ProviderName, lo_string);
+                return this.com.AS_DataRequest(ProviderName, lo_arreglo);
             }
             catch (System.ServiceModel.FaultException e)
             {
@@ -138,7 +138,7 @@ namespace KNmPlsikBD
             catch (System.ServiceModel.CommunicationException)
             {
                 InicializaServer();
-                return this.com.AS_DataRequest(ProviderName, lo_string);
+                return this.com.AS_DataRequest(ProviderName, lo_arreglo);
             }
             catch (System.TimeoutException e)
             {

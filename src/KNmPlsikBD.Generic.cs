@@ -28,9 +28,9 @@ namespace KNmPlsikBD
             try
             {
                 object[] datos;
-                int lol_ret = this.com.Generic(pmData, out datos);
+                int ls_retorno = this.com.Generic(pmData, out datos);
                 pDataOUT = datos;
-                return lol_ret;
+                return ls_retorno;
             }
             catch (System.ServiceModel.FaultException e)
             {
