@@ -71,7 +71,7 @@ namespace KNmPlsikBD
             object[] lo_arreglo;
             // A lone value, including the empty string set above, is wrapped as a one-element
             // array; for example a single integer 5 becomes [5].
-            if ((Params is object[]) && !(Params is System.DBNull))
+            if (Params is object[])
             {
                 lo_arreglo = (object[])Params;
             }

@@ -10,8 +10,7 @@ namespace KNmPlsikBD
                 // Not retried after a lost connection, so callers see the inactivity message and
                 // must call again themselves.
                 object[] pmData = (object[])pDataIN;
-                int ls_retorno = this.com.GenerarRMT(pmData);
-                return ls_retorno;
+                return this.com.GenerarRMT(pmData);
             }
             catch (System.ServiceModel.FaultException e)
             {
